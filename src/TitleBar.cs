@@ -68,6 +68,7 @@ namespace DorroRia.Controls
 
 		protected override void OnDoubleClick(EventArgs e)
 		{
+			if (_maximizable) ToggleWindowState();
 			base.OnDoubleClick(e);
 		}
 		#endregion

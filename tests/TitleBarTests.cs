@@ -38,6 +38,21 @@ namespace DorroRia.Controls.Tests
 		}
 
 		[Fact]
+		public void TitleBarDoubleClickTogglesWhenMaximizable()
+		{
+			TitleBar bar = new TitleBar(), fixedBar = new TitleBar(false) { Top = 50 };
+			using (Form form = Ui.Show(bar, fixedBar))
+			{
+				Ui.Raise(fixedBar, "OnDoubleClick", EventArgs.Empty);
+				Assert.Equal(FormWindowState.Normal, form.WindowState);
+				Ui.Raise(bar, "OnDoubleClick", EventArgs.Empty);
+				Assert.Equal(FormWindowState.Maximized, form.WindowState);
+				Ui.Raise(bar, "OnDoubleClick", EventArgs.Empty);
+				Assert.Equal(FormWindowState.Normal, form.WindowState);
+			}
+		}
+
+		[Fact]
 		public void TitleBarLabelDragsItsForm()
 		{
 			TitleBarLabel label = new TitleBarLabel();
