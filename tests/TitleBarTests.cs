@@ -23,10 +23,11 @@ namespace DorroRia.Controls.Tests
 			Ui.Raise(bar, "OnMouseMove");
 		}
 
-		[Fact]
-		public void TitleBarDragsItsForm()
+		/// <summary>
+		/// A drag keeps the grab offset, and after release a move leaves the form where it is
+		/// </summary>
+		static void AssertDragsItsForm(Control bar)
 		{
-			TitleBar bar = new TitleBar { Dock = DockStyle.Top };
 			using (Form form = Ui.Show(bar))
 			{
 				Drag(bar, form);
@@ -36,6 +37,14 @@ namespace DorroRia.Controls.Tests
 				Assert.Equal(new Point(460, 290), form.Location);
 			}
 		}
+
+		[Fact]
+		public void TitleBarDragsItsForm()
+		{ AssertDragsItsForm(new TitleBar { Dock = DockStyle.Top }); }
+
+		[Fact]
+		public void TitleBarLabelDragsItsForm()
+		{ AssertDragsItsForm(new TitleBarLabel()); }
 
 		[Fact]
 		public void TitleBarDoubleClickTogglesWhenMaximizable()
@@ -49,20 +58,6 @@ namespace DorroRia.Controls.Tests
 				Assert.Equal(FormWindowState.Maximized, form.WindowState);
 				Ui.Raise(bar, "OnDoubleClick", EventArgs.Empty);
 				Assert.Equal(FormWindowState.Normal, form.WindowState);
-			}
-		}
-
-		[Fact]
-		public void TitleBarLabelDragsItsForm()
-		{
-			TitleBarLabel label = new TitleBarLabel();
-			using (Form form = Ui.Show(label))
-			{
-				Drag(label, form);
-				Assert.Equal(new Point(460, 290), form.Location);
-				Ui.Raise(label, "OnMouseUp");
-				MoveTo(label, 600, 400);
-				Assert.Equal(new Point(460, 290), form.Location);
 			}
 		}
 
