@@ -168,8 +168,8 @@ namespace DorroRia.Controls
 		{
 			// A missing resource gives a null stream, and this constructor then throws
 			// ArgumentNullException. Encoding comes from a byte order mark, else UTF-8.
-			StreamReader reader = new StreamReader(textStream);
-			return reader.ReadToEnd();
+			using (StreamReader reader = new StreamReader(textStream))
+				return reader.ReadToEnd();
 		}
 		#endregion
 		#endregion

@@ -65,7 +65,7 @@ namespace DorroRia.Controls
 					ToggleWindowState();
 					_toggled = true;
 				}
-				else
+				else if (FindForm().WindowState != FormWindowState.Maximized)
 				{
 					// The cursor minus the offset taken at mouse down.
 					FindForm().Location = loc;
@@ -96,12 +96,11 @@ namespace DorroRia.Controls
 		{
 			switch (FindForm().WindowState)
 			{
-				// Restoring recomputes _clientPoint, which the ongoing drag in OnMouseMove then
-				// uses to place the form.
+				// Restoring retakes _clientPoint, the cursor's offset in the maximized form, which the
+				// ongoing drag in OnMouseMove then uses to place the restored form under the cursor.
 				case FormWindowState.Maximized:
 				GetClientPoint();
 				FindForm().WindowState = FormWindowState.Normal;
-				_clientPoint = FindForm().PointToClient(_clientPoint);
 				break;
 
 				case FormWindowState.Normal:

@@ -72,6 +72,9 @@ namespace DorroRia.Controls.Tests
 				Assert.Equal(FormWindowState.Maximized, form.WindowState);
 				MoveTo(label, 500, 15);
 				Assert.Equal(FormWindowState.Maximized, form.WindowState);
+				// Moving on while maximized leaves where the form restores to
+				MoveTo(label, 600, 200);
+				Assert.Equal(new Point(460, 290), form.RestoreBounds.Location);
 				Ui.Raise(label, "OnMouseUp");
 				Ui.Raise(label, "OnMouseDown");
 				MoveTo(label, 500, 15);
