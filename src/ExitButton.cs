@@ -21,7 +21,7 @@ namespace DorroRia.Controls
 		/// <param name="initialStateImage">The image to initially set the background state to</param>
 		public ExitButton(Image initialStateImage, Image overStateImage, Image downStateImage)
 			: base(initialStateImage, overStateImage, downStateImage)
-		{ BackgroundImage = (Image)ResourceGrabber.GrabEmbeddedImage("DorroRia.Controls.images.exit_button.png"); }
+		{ BackgroundImage = ResourceGrabber.GrabEmbeddedImage("DorroRia.Controls.images.exit_button.png"); }
 
 		/// <summary>
 		/// Closes the containing form, so the button must be on a form when clicked. base.OnClick

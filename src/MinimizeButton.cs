@@ -21,7 +21,7 @@ namespace DorroRia.Controls
 		/// <param name="initialStateImage">The image to initially set the background state to</param>
 		public MinimizeButton(Image initialStateImage, Image overStateImage, Image downStateImage)
 			: base(initialStateImage, overStateImage, downStateImage)
-		{ BackgroundImage = (Image)ResourceGrabber.GrabEmbeddedImage("DorroRia.Controls.images.minimize_button.png"); }
+		{ BackgroundImage = ResourceGrabber.GrabEmbeddedImage("DorroRia.Controls.images.minimize_button.png"); }
 
 		#region Overrides
 		/// <summary>
